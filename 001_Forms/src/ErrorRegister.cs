@@ -1,0 +1,7 @@
+namespace CheReAd
+{
+    // объект для записи ошибок
+    class ErrorRegister
+    {
+    }
+}

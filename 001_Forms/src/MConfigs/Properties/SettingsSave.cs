@@ -1,0 +1,18 @@
+using System.Configuration;
+
+namespace CheReAd.Properties
+{
+    internal sealed partial class Settings
+    {
+        // Mono writes the settings that still hold their default values as empty strings:
+        // mark every setting as set before saving, so that its value is written
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+    }
+}
