@@ -68,6 +68,7 @@ namespace CheReAd
                     MessageBox.Show("Утилита предназначена для работы только в доменной структуре! \nПосле нажатия кнопки ОК приложение будет закрыто.", "Ошибка поиска домена", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 Close();
+                return;
 
             }
             treeAll.Nodes.Add(tmpDomain);

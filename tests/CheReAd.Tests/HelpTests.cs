@@ -1,0 +1,21 @@
+using Xunit;
+
+namespace CheReAd.Tests
+{
+    public class HelpTests
+    {
+        [Fact]
+        public void AboutOpensAndExitClosesTheWindow()
+        {
+            using (var window = new Window())
+            {
+                window.Call("оПрограммеToolStripMenuItem_Click");
+                Assert.Equal(new[] { "AboutFrm" }, window.Messages);
+
+                window.Call("выходToolStripMenuItem_Click");
+                System.Windows.Forms.Application.DoEvents();
+                Assert.True(window.Form.IsDisposed);
+            }
+        }
+    }
+}

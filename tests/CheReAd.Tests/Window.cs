@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CheReAd.Tests
+{
+    // Opens the main window on a copy of the test domain and drives it through its own handlers.
+    // The dialogs it opens are answered from a Windows Forms timer: message boxes and dialogs are
+    // accepted (Yes / OK, with Answer typed into the dialog's text box) or declined.
+    class Window : IDisposable
+    {
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        public readonly MainFrm Form;
+        public readonly List<string> Messages = new List<string>();
+        public readonly string DomainFile = Path.GetTempFileName();
+        public string Answer = "";
+        public bool Accept = true;
+        readonly Timer timer = new Timer { Interval = 30 };
+
+        public Window(bool withDomain = true)
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestDomain.xml"), DomainFile, true);
+            if (!withDomain) File.Delete(DomainFile);
+            Environment.SetEnvironmentVariable("CHEREAD_DOMAIN_FILE", DomainFile);
+            foreach (SettingsProperty property in Properties.Settings.Default.Properties)
+            {
+                Properties.Settings.Default[property.Name] = property.DefaultValue;
+            }
+            timer.Tick += AnswerDialogs;
+            timer.Start();
+            Form = new MainFrm();
+            Form.Show();
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(MainFrm).GetField(field, Members).GetValue(Form);
+        }
+
+        public void Call(string handler, EventArgs e = null)
+        {
+            typeof(MainFrm).GetMethod(handler, Members).Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
+        }
+
+        public TreeNode Node(string tree, int root, string text)
+        {
+            foreach (TreeNode node in Get<TreeView>(tree).Nodes[root].Nodes)
+            {
+                if (node.Text == text) return node;
+            }
+            return null;
+        }
+
+        public XmlDocument Domain()
+        {
+            var doc = new XmlDocument();
+            doc.Load(DomainFile);
+            return doc;
+        }
+
+        void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (dialog == Form || dialog is frmProgress || !dialog.Modal || !dialog.Visible) continue;
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", Members);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(dialog));
+                    var buttons = (MessageBoxButtons)dialog.GetType().GetField("msgbox_buttons", Members).GetValue(dialog);
+                    dialog.DialogResult = buttons == MessageBoxButtons.YesNo ? (Accept ? DialogResult.Yes : DialogResult.No) : DialogResult.OK;
+                }
+                else
+                {
+                    Messages.Add(dialog.Name);
+                    foreach (Control control in dialog.Controls)
+                    {
+                        if (control is TextBox) control.Text = Answer;
+                    }
+                    dialog.DialogResult = Accept ? DialogResult.OK : DialogResult.Cancel;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed) Form.Close();
+            Form.Dispose();
+            timer.Dispose();
+            File.Delete(DomainFile);
+        }
+    }
+}
