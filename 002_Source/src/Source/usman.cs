@@ -442,6 +442,7 @@ namespace UsersManagement {
 
             if (CompLocalMachineEntry != null) {
                 if (isGroupChanged && oldGroup != newGroup) {
+                    operationStatus = AddUserToGroup(userIdentity, newGroup, PCname);
                     if (operationStatus == _operationSuccess) {
                         operationStatus = RemoveUserFromGroup(userIdentity, oldGroup, PCname);
                     }
