@@ -479,7 +479,7 @@ namespace CheReAd
         // "убиватель" excel
         private void ReleaseExcel(object excel)
         {
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(excel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
             long total = GC.GetTotalMemory(true);
         }
     }
