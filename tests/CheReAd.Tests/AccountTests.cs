@@ -12,10 +12,8 @@ namespace CheReAd.Tests
         static Window Scanned(bool withTemplates = true)
         {
             var window = new Window();
-            window.Get<TextBox>("tbxPass").Text = "secret";
             if (!withTemplates) window.Get<TreeView>("treeTemplate").Nodes.Clear();
-            window.Get<ListBox>("lboxPC").Items.Add("localhost");
-            window.Call("btnStartByCustomPC_Click");
+            window.ScanList();
             window.Call("treeAll_AfterSelect", new TreeViewEventArgs(window.Get<TreeView>("treeAll").Nodes[0].Nodes[0]));
             return window;
         }

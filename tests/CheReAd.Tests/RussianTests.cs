@@ -18,9 +18,7 @@ namespace CheReAd.Tests
             {
                 using (var window = new Window())
                 {
-                    window.Get<TextBox>("tbxPass").Text = "secret";
-                    window.Get<ListBox>("lboxPC").Items.Add("localhost");
-                    window.Call("btnStartByCustomPC_Click");
+                    window.ScanList();
                     TreeView all = window.Get<TreeView>("treeAll");
                     Assert.Equal("Ошибки WMI", all.Nodes[1].Text);
                     window.Call("treeAll_AfterSelect", new TreeViewEventArgs(all.Nodes[0].Nodes[0]));

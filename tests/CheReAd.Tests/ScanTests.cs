@@ -84,10 +84,9 @@ namespace CheReAd.Tests
         [Fact]
         public void ScansTheListAndShowsTheDetailsOfAComputer()
         {
-            using (var window = Open())
+            using (var window = new Window())
             {
-                window.Get<ListBox>("lboxPC").Items.Add("localhost");
-                window.Call("btnStartByCustomPC_Click");
+                window.ScanList();
                 AssertScanned(window, "localhost");
 
                 TreeNode computer = window.Get<TreeView>("treeAll").Nodes[0].Nodes[0];
@@ -116,9 +115,7 @@ namespace CheReAd.Tests
         {
             using (var window = new Window())
             {
-                window.Get<TextBox>("tbxPass").Text = "wrong";
-                window.Get<ListBox>("lboxPC").Items.Add("localhost");
-                window.Call("btnStartByCustomPC_Click");
+                window.ScanList("wrong");
                 TreeView all = window.Get<TreeView>("treeAll");
                 Assert.Empty(Names(all.Nodes[0]));
                 Assert.Equal(new[] { "localhost" }, Names(all.Nodes[1]));
@@ -128,13 +125,12 @@ namespace CheReAd.Tests
         [Fact]
         public void TheRussianAdministratorsGroupIsRead()
         {
-            using (var window = Open())
+            using (var window = new Window())
             {
                 var domain = window.Domain();
                 ((System.Xml.XmlElement)domain.SelectSingleNode("//group[@name='Administrators']")).SetAttribute("name", "Администраторы");
                 domain.Save(window.DomainFile);
-                window.Get<ListBox>("lboxPC").Items.Add("localhost");
-                window.Call("btnStartByCustomPC_Click");
+                window.ScanList();
                 AssertScanned(window, "localhost");
             }
         }
@@ -142,13 +138,12 @@ namespace CheReAd.Tests
         [Fact]
         public void AnotherDomainTypedIsUsedAndAnEmptyOneDisablesTheScan()
         {
-            using (var window = Open())
+            using (var window = new Window())
             {
                 TextBox domain = window.Get<TextBox>("tbxDomain");
                 domain.Text = "OTHERDOM";
                 Assert.Equal("OTHERDOM", window.Get<Label>("lbldomain").Text);
-                window.Get<ListBox>("lboxPC").Items.Add("localhost");
-                window.Call("btnStartByCustomPC_Click");
+                window.ScanList();
                 Assert.Equal("OTHERDOM", window.Get<TreeView>("treeAll").Nodes[0].Text);
 
                 domain.Text = "";

@@ -50,13 +50,12 @@ namespace CheReAd.Tests
             typeof(MainFrm).GetMethod(handler, Members).Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
         }
 
-        public TreeNode Node(string tree, int root, string text)
+        // types the password and scans the list of computers: localhost
+        public void ScanList(string password = "secret")
         {
-            foreach (TreeNode node in Get<TreeView>(tree).Nodes[root].Nodes)
-            {
-                if (node.Text == text) return node;
-            }
-            return null;
+            Get<TextBox>("tbxPass").Text = password;
+            Get<ListBox>("lboxPC").Items.Add("localhost");
+            Call("btnStartByCustomPC_Click");
         }
 
         public XmlDocument Domain()
