@@ -104,7 +104,8 @@ namespace System.DirectoryServices
                     doc = DomainFile.Load();
                     string[] parts = Path.Substring("WinNT://".Length).Split(',')[0].Split('/');
                     string schemaClass = Path.Contains(",") ? Path.Substring(Path.IndexOf(',') + 1) : null;
-                    node = Container(doc, parts[0]);
+                    node = DomainFile.Container(doc, parts[0]);
+                    if (node == null) throw DomainFile.Error("The network path was not found.", 0x80070035);
                     if (parts.Length > 1)
                     {
                         node = DomainFile.Account(node, parts[1], schemaClass);
@@ -113,13 +114,6 @@ namespace System.DirectoryServices
                 }
                 return node;
             }
-        }
-
-        private static XmlElement Container(XmlDocument doc, string host)
-        {
-            XmlElement container = DomainFile.IsDomain(doc, host) ? doc.DocumentElement : DomainFile.Computer(doc, host);
-            if (container == null) throw DomainFile.Error("The network path was not found.", 0x80070035);
-            return container;
         }
 
         internal static Exception NotFound(string schemaClass)

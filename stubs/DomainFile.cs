@@ -57,6 +57,12 @@ namespace CheReAd.Stubs
             return null;
         }
 
+        // the domain, or a computer by its name or IP address; null when it is neither
+        internal static XmlElement Container(XmlDocument doc, string host)
+        {
+            return IsDomain(doc, host) ? doc.DocumentElement : Computer(doc, host);
+        }
+
         // a user or group element of a domain or computer, or null
         internal static XmlElement Account(XmlElement container, string name, string schemaClass)
         {

@@ -99,7 +99,7 @@ namespace System.Management
                 foreach (XmlElement member in members == null ? new XmlElement[0] : members.SelectNodes("member").OfType<XmlElement>())
                 {
                     string[] key = member.InnerText.Split('\\');
-                    XmlElement container = DomainFile.IsDomain(computer.OwnerDocument, key[0]) ? computer.OwnerDocument.DocumentElement : DomainFile.Computer(computer.OwnerDocument, key[0]);
+                    XmlElement container = DomainFile.Container(computer.OwnerDocument, key[0]);
                     XmlElement account = container == null ? null : DomainFile.Account(container, key[1], null);
                     string memberClass = account != null && account.Name == "group" ? "Win32_Group" : "Win32_UserAccount";
                     found.Add(new ManagementObject { ["PartComponent"] = string.Format("\\\\{0}\\root\\cimv2:{1}.Domain=\"{2}\",Name=\"{3}\"", pcname, memberClass, key[0], key[1]) });
