@@ -200,8 +200,14 @@ namespace System.DirectoryServices
             return Child((XmlElement)parent.Node.AppendChild(node));
         }
 
+        // as Windows does, a deleted account leaves the groups that held it
         public void Remove(DirectoryEntry entry)
         {
+            string key = entry.MemberKey();
+            foreach (XmlElement member in parent.Node.OwnerDocument.SelectNodes("//member").OfType<XmlElement>().Where(m => DomainFile.Same(m.InnerText, key)).ToList())
+            {
+                member.ParentNode.RemoveChild(member);
+            }
             parent.Node.RemoveChild(entry.Node);
             DomainFile.Save(parent.Node.OwnerDocument);
         }

@@ -11,6 +11,7 @@ namespace CheReAd.Tests
             {
                 window.Call("оПрограммеToolStripMenuItem_Click");
                 Assert.Equal(new[] { "AboutFrm" }, window.Messages);
+                Assert.Contains("Version 1.0.0", window.Labels);
 
                 window.Call("выходToolStripMenuItem_Click");
                 System.Windows.Forms.Application.DoEvents();

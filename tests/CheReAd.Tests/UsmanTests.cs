@@ -50,6 +50,7 @@ namespace CheReAd.Tests
 
             Assert.Equal("success", usman.DeleteUser("petrov", PC));
             Assert.Null(Account("user", "petrov"));
+            Assert.Equal("", Members("Users"));
             Assert.Equal("User not found", usman.DeleteUser("petrov", PC));
             Assert.Equal("User not found", usman.SetUserPassword("petrov", "x", PC));
         }

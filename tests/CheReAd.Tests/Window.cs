@@ -20,6 +20,7 @@ namespace CheReAd.Tests
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         public readonly MainFrm Form;
         public readonly List<string> Messages = new List<string>();
+        public readonly List<string> Labels = new List<string>();
         public readonly string DomainFile = Path.GetTempFileName();
         public string Answer = "";
         public bool Accept = true;
@@ -83,6 +84,7 @@ namespace CheReAd.Tests
                     foreach (Control control in dialog.Controls)
                     {
                         if (control is TextBox) control.Text = Answer;
+                        if (control is Label) Labels.Add(control.Text);
                     }
                     dialog.DialogResult = Accept ? DialogResult.OK : DialogResult.Cancel;
                 }
