@@ -34,7 +34,7 @@ namespace System.DirectoryServices.ActiveDirectory
 
 namespace System.DirectoryServices
 {
-    public enum SortDirection { Ascending, Descending }
+    public enum SortDirection { Ascending }
 
     public class SortOption
     {
@@ -52,8 +52,7 @@ namespace System.DirectoryServices
         {
             if (Filter != "(objectCategory=computer)") throw new NotSupportedException(Filter);
             var names = DomainFile.Load().DocumentElement.SelectNodes("computer").OfType<XmlElement>().Select(c => c.GetAttribute("name"));
-            names = Sort.Direction == SortDirection.Ascending ? names.OrderBy(n => n, StringComparer.OrdinalIgnoreCase) : names.OrderByDescending(n => n, StringComparer.OrdinalIgnoreCase);
-            return new SearchResultCollection(names.Select(n => new SearchResult("CN=" + n)).ToList());
+            return new SearchResultCollection(names.OrderBy(n => n, StringComparer.OrdinalIgnoreCase).Select(n => new SearchResult("CN=" + n)).ToList());
         }
     }
 

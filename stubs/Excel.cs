@@ -10,7 +10,7 @@ using System.Text;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlReferenceStyle { xlR1C1 = -4150, xlA1 = 1 }
+    public enum XlReferenceStyle { xlA1 = 1 }
 
     public class ApplicationClass
     {

@@ -11,7 +11,7 @@ using CheReAd.Stubs;
 
 namespace System.Management
 {
-    public enum ImpersonationLevel { Default, Anonymous, Identify, Impersonate, Delegate }
+    public enum ImpersonationLevel { Impersonate }
 
     public class ConnectionOptions
     {
@@ -89,7 +89,7 @@ namespace System.Management
             {
                 foreach (XmlElement user in computer.SelectNodes("user"))
                 {
-                    found.Add(new ManagementObject { ["Name"] = user.GetAttribute("name"), ["Domain"] = pcname, ["LocalAccount"] = true });
+                    found.Add(new ManagementObject { ["Name"] = user.GetAttribute("name") });
                 }
             }
             else if (wmiClass == "Win32_GroupUser")

@@ -479,7 +479,10 @@ namespace CheReAd
         // "убиватель" excel
         private void ReleaseExcel(object excel)
         {
-            if (System.Runtime.InteropServices.Marshal.IsComObject(excel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(excel))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+            }
             long total = GC.GetTotalMemory(true);
         }
     }

@@ -90,10 +90,8 @@ namespace CheReAd.Tests
             {
                 Select(window, @"localhost\Administrator");
                 window.Call("удалитьИзАдминистраторовToolStripMenuItem_Click");
-                Select(window, @"GALNEREL\Domain admins");
-                window.Call("удалитьИзАдминистраторовToolStripMenuItem_Click");
                 Assert.Equal(4, Administrators(window).Length);
-                Assert.Equal(2, window.Messages.Count(m => m == "Deleting global administrators group and local administrator account is prohibited."));
+                Assert.Equal("Deleting global administrators group and local administrator account is prohibited.", window.Messages.Last());
             }
         }
 

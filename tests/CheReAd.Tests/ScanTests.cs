@@ -47,6 +47,7 @@ namespace CheReAd.Tests
             {
                 Assert.Equal(new[] { Properties.Resources.WarningWhenDomainNotFound }, window.Messages);
                 Assert.True(window.Form.IsDisposed);
+                Assert.Empty(window.Errors);
             }
         }
 

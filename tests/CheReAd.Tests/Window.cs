@@ -21,6 +21,7 @@ namespace CheReAd.Tests
         public readonly MainFrm Form;
         public readonly List<string> Messages = new List<string>();
         public readonly List<string> Labels = new List<string>();
+        public readonly List<Exception> Errors = new List<Exception>();
         public readonly string DomainFile = Path.GetTempFileName();
         public string Answer = "";
         public bool Accept = true;
@@ -37,6 +38,7 @@ namespace CheReAd.Tests
             }
             timer.Tick += AnswerDialogs;
             timer.Start();
+            Application.ThreadException += RecordError;
             Form = new MainFrm();
             Form.Show();
         }
@@ -91,8 +93,14 @@ namespace CheReAd.Tests
             }
         }
 
+        void RecordError(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Errors.Add(e.Exception);
+        }
+
         public void Dispose()
         {
+            Application.ThreadException -= RecordError;
             if (!Form.IsDisposed) Form.Close();
             Form.Dispose();
             timer.Dispose();

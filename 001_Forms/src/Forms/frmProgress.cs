@@ -34,15 +34,36 @@ namespace CheReAd
                 string pcname = row.Cells[0].Value.ToString();
                 if (info.isDeadPC(pcname))
                 {
-                    row.Cells[1].Value = ci.Name == "ru-RU" ? "Нет в DNS" : "Not in DNS";
+                    if (ci.Name == "ru-RU")
+                    {
+                        row.Cells[1].Value = "Нет в DNS";
+                    }
+                    else
+                    {
+                        row.Cells[1].Value = "Not in DNS";
+                    }
                 }
                 else if (!info.HasPower(pcname))
                 {
-                    row.Cells[1].Value = ci.Name == "ru-RU" ? "Не отвечает" : "No answer";
+                    if (ci.Name == "ru-RU")
+                    {
+                        row.Cells[1].Value = "Не отвечает";
+                    }
+                    else
+                    {
+                        row.Cells[1].Value = "No answer";
+                    }
                 }
                 else
                 {
-                    row.Cells[1].Value = ci.Name == "ru-RU" ? "В сети" : "Online";
+                    if (ci.Name == "ru-RU")
+                    {
+                        row.Cells[1].Value = "В сети";
+                    }
+                    else
+                    {
+                        row.Cells[1].Value = "Online";
+                    }
                     row.Cells[2].Value = info.GetPCDescription(pcname, domain);
                     row.Cells[3].Value = info.GetIP(pcname);
                     row.Cells[4].Value = string.Join(", ", info.GetLocalUserList(pcname).ToArray());
