@@ -9,7 +9,7 @@ namespace CheReAd.Tests
     public class AccountTests
     {
         // scans localhost and selects it in the results
-        static Window Scanned(bool withTemplates = true)
+        internal static Window Scanned(bool withTemplates = true)
         {
             var window = new Window();
             if (!withTemplates) window.Get<TreeView>("treeTemplate").Nodes.Clear();
@@ -18,13 +18,13 @@ namespace CheReAd.Tests
             return window;
         }
 
-        static void Select(Window window, string administrator)
+        internal static void Select(Window window, string administrator)
         {
             TreeView details = window.Get<TreeView>("treeDetails");
             details.SelectedNode = details.Nodes[2].Nodes.Cast<TreeNode>().Single(n => n.Text == administrator);
         }
 
-        static string Attribute(Window window, string account, string name)
+        internal static string Attribute(Window window, string account, string name)
         {
             return ((XmlElement)window.Domain().SelectSingleNode("//computer[@name='localhost']/user[@name='" + account + "']")).GetAttribute(name);
         }

@@ -1,8 +1,6 @@
 using System.Globalization;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using Xunit;
 
 namespace CheReAd.Tests
@@ -16,19 +14,13 @@ namespace CheReAd.Tests
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("ru-RU");
             try
             {
-                using (var window = new Window())
+                using (var window = AccountTests.Scanned())
                 {
-                    window.ScanList();
-                    TreeView all = window.Get<TreeView>("treeAll");
-                    Assert.Equal("Ошибки WMI", all.Nodes[1].Text);
-                    window.Call("treeAll_AfterSelect", new TreeViewEventArgs(all.Nodes[0].Nodes[0]));
-
-                    TreeView details = window.Get<TreeView>("treeDetails");
-                    Assert.Equal("Локальные администраторы", details.Nodes[2].Text);
-                    details.SelectedNode = details.Nodes[2].Nodes.Cast<TreeNode>().Single(n => n.Text == @"localhost\helpdesk");
+                    Assert.Equal("Ошибки WMI", window.Get<TreeView>("treeAll").Nodes[1].Text);
+                    Assert.Equal("Локальные администраторы", window.Get<TreeView>("treeDetails").Nodes[2].Text);
+                    AccountTests.Select(window, @"localhost\helpdesk");
                     window.Call("отключитьУчетнуюЗаписьToolStripMenuItem_Click");
-                    var user = (XmlElement)window.Domain().SelectSingleNode("//user[@name='helpdesk']");
-                    Assert.Equal(2, int.Parse(user.GetAttribute("userflags")) & 2);
+                    Assert.Equal(2, int.Parse(AccountTests.Attribute(window, "helpdesk", "userflags")) & 2);
                 }
             }
             finally

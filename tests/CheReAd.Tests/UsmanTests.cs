@@ -11,13 +11,7 @@ namespace CheReAd.Tests
     public class UsmanTests : IDisposable
     {
         const string PC = "localhost";
-        readonly string domainFile = Path.GetTempFileName();
-
-        public UsmanTests()
-        {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestDomain.xml"), domainFile, true);
-            Environment.SetEnvironmentVariable("CHEREAD_DOMAIN_FILE", domainFile);
-        }
+        readonly string domainFile = Window.UseTestDomain();
 
         public void Dispose()
         {

@@ -22,16 +22,14 @@ namespace CheReAd.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly List<string> Labels = new List<string>();
         public readonly List<Exception> Errors = new List<Exception>();
-        public readonly string DomainFile = Path.GetTempFileName();
+        public readonly string DomainFile = UseTestDomain();
         public string Answer = "";
         public bool Accept = true;
         readonly Timer timer = new Timer { Interval = 30 };
 
         public Window(bool withDomain = true)
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestDomain.xml"), DomainFile, true);
             if (!withDomain) File.Delete(DomainFile);
-            Environment.SetEnvironmentVariable("CHEREAD_DOMAIN_FILE", DomainFile);
             foreach (SettingsProperty property in Properties.Settings.Default.Properties)
             {
                 Properties.Settings.Default[property.Name] = property.DefaultValue;
@@ -41,6 +39,15 @@ namespace CheReAd.Tests
             Application.ThreadException += RecordError;
             Form = new MainFrm();
             Form.Show();
+        }
+
+        // copies the test domain to a temporary file; from now on the stand-ins answer from it
+        public static string UseTestDomain()
+        {
+            string file = Path.GetTempFileName();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestDomain.xml"), file, true);
+            Environment.SetEnvironmentVariable("CHEREAD_DOMAIN_FILE", file);
+            return file;
         }
 
         public T Get<T>(string field)
