@@ -42,7 +42,7 @@ namespace System.DirectoryServices
         public string PropertyName { get; set; }
     }
 
-    public class DirectorySearcher
+    public class DirectorySearcher : IDisposable
     {
         public string Filter { get; set; }
         public SortOption Sort { get; } = new SortOption();
@@ -54,13 +54,16 @@ namespace System.DirectoryServices
             var names = DomainFile.Load().DocumentElement.SelectNodes("computer").OfType<XmlElement>().Select(c => c.GetAttribute("name"));
             return new SearchResultCollection(names.OrderBy(n => n, StringComparer.OrdinalIgnoreCase).Select(n => new SearchResult("CN=" + n)).ToList());
         }
+
+        public void Dispose() { }
     }
 
-    public class SearchResultCollection : IEnumerable
+    public class SearchResultCollection : IEnumerable, IDisposable
     {
         private readonly List<SearchResult> results;
         internal SearchResultCollection(List<SearchResult> results) { this.results = results; }
         public IEnumerator GetEnumerator() { return results.GetEnumerator(); }
+        public void Dispose() { }
     }
 
     public class SearchResult

@@ -18,6 +18,7 @@ namespace Microsoft.Office.Interop.Excel
         public XlReferenceStyle ReferenceStyle { get; set; } = XlReferenceStyle.xlA1;
         public bool Visible { get; set; }
         public Workbooks Workbooks { get; }
+        public void Quit() { Visible = false; }
     }
 
     public class Workbooks

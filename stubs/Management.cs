@@ -25,7 +25,6 @@ namespace System.Management
     public class ManagementScope
     {
         private readonly string host;
-        private readonly ConnectionOptions options;
         internal XmlElement Computer;
 
         public ManagementScope() : this(@"\root\cimv2") { }
@@ -36,8 +35,10 @@ namespace System.Management
         public ManagementScope(string path, ConnectionOptions options)
         {
             host = path.StartsWith(@"\\") ? path.Substring(2).Split('\\')[0] : Environment.MachineName;
-            this.options = options;
+            Options = options ?? new ConnectionOptions();
         }
+
+        public ConnectionOptions Options { get; }
 
         public void Connect()
         {
@@ -47,10 +48,10 @@ namespace System.Management
             {
                 throw DomainFile.Error("The RPC server is unavailable.", 0x800706BA);
             }
-            if (options != null && !string.IsNullOrEmpty(options.Username))
+            if (!string.IsNullOrEmpty(Options.Username))
             {
-                XmlElement user = DomainFile.Account(doc.DocumentElement, options.Username.Split('\\').Last(), "user");
-                if (user == null || user.GetAttribute("password") != (options.Password ?? ""))
+                XmlElement user = DomainFile.Account(doc.DocumentElement, Options.Username.Split('\\').Last(), "user");
+                if (user == null || user.GetAttribute("password") != (Options.Password ?? ""))
                 {
                     throw new UnauthorizedAccessException("Access is denied. (Exception from HRESULT: 0x80070005 (E_ACCESSDENIED))");
                 }

@@ -49,14 +49,22 @@ namespace CheReAd
                 SearchResultCollection domainComputers = Searcher.FindAll();
                 foreach (SearchResult domainComputer in domainComputers)
                 {
-                    PCs.Add(domainComputer.GetDirectoryEntry().Name.ToString().Substring(3));
+                    DirectoryEntry domainComputerEntry = domainComputer.GetDirectoryEntry();
+                    PCs.Add(domainComputerEntry.Name.ToString().Substring(3));
+                    domainComputerEntry.Dispose();
                     count++;
                 }
+                domainComputers.Dispose();
                 return PCs;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 return PCs;
+            }
+            finally
+            {
+                Searcher.Dispose();
             }
         }
 
@@ -110,7 +118,7 @@ namespace CheReAd
                 conn.Password = CheReAd.Properties.Settings.Default.UserPass;
                 conn.Authority = "ntlmdomain:" + tmpdomain;
                 managementScope = new ManagementScope(@"\\" + PCName + @"\root\CIMV2", conn);
-                conn.Impersonation = ImpersonationLevel.Impersonate;
+                managementScope.Options.Impersonation = ImpersonationLevel.Impersonate;
             }
             else
             {
@@ -119,7 +127,7 @@ namespace CheReAd
             }
 
             // Timeout for the lifetime of the connection to DCOM
-            conn.Timeout = TimeSpan.FromSeconds(10);
+            managementScope.Options.Timeout = TimeSpan.FromSeconds(10);
 
             // пробуем подключиться к удалённой WMI службе, чтоб не тратить на это время при каждом запросе
             try
@@ -298,7 +306,7 @@ namespace CheReAd
 
                 bool isIp = IPAddress.TryParse(IPadr, out oIPAddress);
 
-                if (isIp)
+                if (!isIp)
                 {
                     return IPadr;
                 }
@@ -327,13 +335,16 @@ namespace CheReAd
             ArrayList ALUsers = new ArrayList();
             // подключение к удалённой машине учётной записью с правами администратора
             ConnectionOptions conn = new ConnectionOptions();
-            conn.Username = CheReAd.Properties.Settings.Default.UserName;
-            conn.Password = CheReAd.Properties.Settings.Default.UserPass;
-            conn.Authority = "ntlmdomain:" + GetDomainName();
+            if (PCName.ToLower() != Environment.MachineName.ToLower())
+            {
+                conn.Username = CheReAd.Properties.Settings.Default.UserName;
+                conn.Password = CheReAd.Properties.Settings.Default.UserPass;
+                conn.Authority = "ntlmdomain:" + GetDomainName();
+            }
             ManagementScope managementScope = new ManagementScope(@"\\" + PCName + @"\root\CIMV2", conn);
 
             // Timeout for the lifetime of the connection to DCOM
-            conn.Timeout = TimeSpan.FromSeconds(10);
+            managementScope.Options.Timeout = TimeSpan.FromSeconds(10);
 
             // пробуем подключиться к удалённой WMI службе, чтоб не тратить на это время при каждом запросе
             try
@@ -443,6 +454,8 @@ namespace CheReAd
             }
             catch (Exception ex)
             {
+                app.Quit();
+                ReleaseExcel(app);
                 if (ci.Name == "ru-RU")
                 {
                     throw new System.Exception("Не удалось загрузить шаблон для экспорта " + path + "\n" + ex.Message + "\n\nДля решения проблемы создайте новый XLT файл 'Export.xlt' в папке с программой.");

@@ -26,11 +26,14 @@ namespace CheReAd.Tests
                 window.Call("удалитьToolStripMenuItem1_Click");
                 Assert.Equal(new[] { "PC-78" }, list.Items.Cast<string>());
 
-                string file = Path.GetTempFileName();
+                // a folder of its own: Mono's file dialog can hang when closed while it draws pictures' thumbnails
+                string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                string file = Path.Combine(Directory.CreateDirectory(folder).FullName, "computers.txt");
                 File.WriteAllLines(file, new[] { "PC-01", "PC-02", "127.0.0.1" });
                 window.Get<OpenFileDialog>("ofd").FileName = file;
+                window.Accept = true;
                 window.Call("добавитьИзФайлаToolStripMenuItem_Click");
-                File.Delete(file);
+                Directory.Delete(folder, true);
                 Assert.Equal(new[] { "PC-01", "PC-02", "127.0.0.1" }, list.Items.Cast<string>());
             }
         }

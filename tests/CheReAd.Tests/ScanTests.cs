@@ -79,6 +79,7 @@ namespace CheReAd.Tests
                 string start = window.Get<MaskedTextBox>("tbxStartIP").Text, end = window.Get<MaskedTextBox>("tbxEndIP").Text;
                 Assert.EndsWith(".1", start);
                 Assert.Equal(start.Substring(0, start.Length - 1) + "255", end);
+                Assert.Equal("localhost", new GetDomainInfo().GetPCName("127.0.0.1"));
             }
         }
 

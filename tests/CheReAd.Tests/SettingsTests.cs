@@ -21,8 +21,10 @@ namespace CheReAd.Tests
 
                 window.Call("button1_Click");
                 Assert.False(window.Get<Button>("btnNamePass").Enabled);
-                Settings.Reload();
                 Assert.Equal("Oasu2024", Settings.UserPass);
+                Settings.Reload();
+                Assert.Equal("oasu", Settings.UserName);
+                Assert.Equal("", Settings.UserPass);
 
                 window.Form.Close();
                 Settings.Reload();

@@ -14,7 +14,7 @@ namespace CheReAd.Tests
 {
     // Opens the main window on a copy of the test domain and drives it through its own handlers.
     // The dialogs it opens are answered from a Windows Forms timer: message boxes and dialogs are
-    // accepted (Yes / OK, with Answer typed into the dialog's text box) or declined.
+    // accepted (Yes, or the dialog's accept button with Answer typed into its text box) or declined.
     class Window : IDisposable
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -95,7 +95,7 @@ namespace CheReAd.Tests
                         if (control is TextBox) control.Text = Answer;
                         if (control is Label) Labels.Add(control.Text);
                     }
-                    dialog.DialogResult = Accept ? DialogResult.OK : DialogResult.Cancel;
+                    (Accept ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
                 }
             }
         }

@@ -1134,10 +1134,10 @@ namespace CheReAd
 
         private void добавитьИзФайлаToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ofd.ShowDialog();
+            DialogResult picked = ofd.ShowDialog();
             string filename = ofd.FileName;
 
-            if (filename.Length > 0)
+            if (picked == DialogResult.OK && filename.Length > 0)
             {
                 if (File.Exists(filename))
                 {
