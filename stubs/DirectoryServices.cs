@@ -141,6 +141,8 @@ namespace System.DirectoryServices
                     entry.SetAttribute("password", (string)args[0]);
                     DomainFile.Save(doc);
                     return null;
+                case "Get":
+                    return int.Parse(entry.GetAttribute(args[0].ToString().ToLowerInvariant()));
                 case "Put":
                     entry.SetAttribute(args[0].ToString().ToLowerInvariant(), args[1].ToString());
                     return null;

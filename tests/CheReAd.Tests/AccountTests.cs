@@ -61,7 +61,7 @@ namespace CheReAd.Tests
                 window.Call("отключитьУчетнуюЗаписьToolStripMenuItem_Click");
                 Assert.Equal(2, int.Parse(Attribute(window, "Administrator", "userflags")) & 2);
                 window.Call("включитьУчетнуюЗаписьToolStripMenuItem_Click");
-                Assert.Equal(0, int.Parse(Attribute(window, "Administrator", "userflags")) & 2);
+                Assert.Equal("66049", Attribute(window, "Administrator", "userflags"));
                 Assert.Equal(Properties.Resources.SuccessEnableAccount, window.Messages.Last());
 
                 window.Get<TreeView>("treeDetails").SelectedNode = window.Get<TreeView>("treeDetails").Nodes[0];

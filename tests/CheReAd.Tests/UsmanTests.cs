@@ -98,6 +98,9 @@ namespace CheReAd.Tests
             Assert.Equal("512", user.GetAttribute("userflags"));
             Assert.Equal("helpdesk;", Members("Users"));
             Assert.DoesNotContain("helpdesk;", Members("Administrators"));
+            Assert.Equal("success", usman.ModifyUser("helpdesk", false, "", "Third line", true, false, false, false, "", "", PC));
+            Assert.Equal("Third line", Account("user", "helpdesk").GetAttribute("description"));
+            Assert.Equal("Ch4nged", Account("user", "helpdesk").GetAttribute("password"));
             Assert.Equal("User not found", usman.SetUserFlags("nobody", true, true, true, PC));
         }
     }

@@ -333,8 +333,8 @@ namespace UsersManagement {
                         const int ADS_USER_FLAG_DONT_EXPIRE_PASSWD = 0x10000;
                         const int ADS_USER_FLAG_ACCOUNT_DISABLE = 0x0002;
 
-                        int newFlags = ADS_USER_FLAG_NORMAL_ACCOUNT;
-                        newFlags = newFlags | ADS_USER_FLAG_DONT_EXPIRE_PASSWD | ADS_USER_FLAG_CAN_NOT_CHANGE_PASSWORD;
+                        int newFlags = (int)user.Invoke("Get", new object[] { "userFlags" });
+                        newFlags = newFlags & ~ADS_USER_FLAG_ACCOUNT_DISABLE;
 
                         if (!accountActive) {
                             newFlags = newFlags | ADS_USER_FLAG_ACCOUNT_DISABLE;
@@ -464,20 +464,21 @@ namespace UsersManagement {
             string operationStatus = _operationFailed;
 
             if (CompLocalMachineEntry != null) {
+                operationStatus = _operationSuccess;
                 if (changeUserPassword) {
                     operationStatus = SetUserPassword(userIdentity, newUserPassword, PCname);
-                    if (operationStatus == _operationSuccess) {
-                        if (isGroupChanged && oldGroup != newGroup) {
-                            operationStatus = AddUserToGroup(userIdentity, newGroup, PCname);
-                            if (operationStatus == _operationSuccess) {
-                                operationStatus = RemoveUserFromGroup(userIdentity, oldGroup, PCname);
-                            }
-                        }
+                }
+                if (operationStatus == _operationSuccess) {
+                    if (isGroupChanged && oldGroup != newGroup) {
+                        operationStatus = AddUserToGroup(userIdentity, newGroup, PCname);
                         if (operationStatus == _operationSuccess) {
-                            operationStatus = SetUserDescription(userIdentity, userDescription, PCname);
-                            if (operationStatus == _operationSuccess) {
-                                operationStatus = SetUserFlags(userIdentity, cannotChangePassword, passwordNeverExpires, accountActive, PCname);
-                            }
+                            operationStatus = RemoveUserFromGroup(userIdentity, oldGroup, PCname);
+                        }
+                    }
+                    if (operationStatus == _operationSuccess) {
+                        operationStatus = SetUserDescription(userIdentity, userDescription, PCname);
+                        if (operationStatus == _operationSuccess) {
+                            operationStatus = SetUserFlags(userIdentity, cannotChangePassword, passwordNeverExpires, accountActive, PCname);
                         }
                     }
                 }
