@@ -15,8 +15,14 @@ namespace CheReAd.Properties
                 this[property.Name] = this[property.Name];
             }
             UserPass = "";
-            base.Save();
-            UserPass = pass;
+            try
+            {
+                base.Save();
+            }
+            finally
+            {
+                UserPass = pass;
+            }
         }
     }
 }
