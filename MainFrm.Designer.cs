@@ -285,7 +285,7 @@ namespace CheReAd
             this.btnNamePass.ForeColor = System.Drawing.Color.MidnightBlue;
             this.btnNamePass.Name = "btnNamePass";
             this.btnNamePass.UseVisualStyleBackColor = true;
-            this.btnNamePass.Click += new System.EventHandler(this.button1_Click);
+            this.btnNamePass.Click += new System.EventHandler(this.btnNamePass_Click);
             // 
             // label5
             // 
@@ -631,7 +631,7 @@ namespace CheReAd
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "MainFrm";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainFrm_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainFrm_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.TabControlMain.ResumeLayout(false);

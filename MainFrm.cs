@@ -44,7 +44,7 @@ namespace CheReAd
 
 
         [STAThread]
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainFrm_Load(object sender, EventArgs e)
         {
            
             this.treeAll.Nodes.Clear();
@@ -361,7 +361,7 @@ namespace CheReAd
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnNamePass_Click(object sender, EventArgs e)
         {
             Properties.Settings.Default.UserName = tbxName.Text;
             Properties.Settings.Default.UserPass = tbxPass.Text;

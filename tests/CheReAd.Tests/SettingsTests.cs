@@ -19,7 +19,7 @@ namespace CheReAd.Tests
                 Assert.Equal("Oasu2024", Settings.UserPass);
                 Assert.True(window.Get<Button>("btnNamePass").Enabled);
 
-                window.Call("button1_Click");
+                window.Call("btnNamePass_Click");
                 Assert.False(window.Get<Button>("btnNamePass").Enabled);
                 Assert.Equal("Oasu2024", Settings.UserPass);
                 Settings.Reload();
