@@ -608,22 +608,22 @@ namespace UsersManagement {
                 if (GroupExist(groupIdentity, PCname)) {
                     try {
                         DirectoryEntry dom = new DirectoryEntry(string.Format("WinNT://{0}", domain));
-                        DirectoryEntry entryn = new DirectoryEntry();
+                        DirectoryEntry newMember = new DirectoryEntry();
                         if (!isGroup) {
-                            entryn = dom.Children.Find(userIdentity, "User");
+                            newMember = dom.Children.Find(userIdentity, "User");
                         } else {
-                            entryn = dom.Children.Find(userIdentity, "Group");
+                            newMember = dom.Children.Find(userIdentity, "Group");
                         }
 
-                        DirectoryEntry ad = new DirectoryEntry("WinNT://" + PCname + ",Computer");
-                        DirectoryEntry entryd = ad.Children.Find(groupIdentity, "group");
-                        entryd.Invoke("Add", new object[] { entryn.Path.ToString() });
-                        entryd.CommitChanges();
+                        DirectoryEntry computer = new DirectoryEntry("WinNT://" + PCname + ",Computer");
+                        DirectoryEntry localGroup = computer.Children.Find(groupIdentity, "group");
+                        localGroup.Invoke("Add", new object[] { newMember.Path.ToString() });
+                        localGroup.CommitChanges();
 
                         operationStatus = _operationSuccess;
 
-                        ad.Close();
-                        entryd.Close();
+                        computer.Close();
+                        localGroup.Close();
                     } catch (Exception ex) {
                         operationStatus = _operationFailed + ". " + ex.Message;
                     }
