@@ -34,7 +34,6 @@ namespace CheReAd
         // получение списка ПК из AD
         public ArrayList GetPCList()
         {
-            int count = 0;
             // создаём объект для поиска объектов службы
             DirectorySearcher Searcher = new DirectorySearcher();
             // устанавливаем фильтрацию на компьютеры
@@ -50,9 +49,8 @@ namespace CheReAd
                 foreach (SearchResult domainComputer in domainComputers)
                 {
                     DirectoryEntry domainComputerEntry = domainComputer.GetDirectoryEntry();
-                    PCs.Add(domainComputerEntry.Name.ToString().Substring(3));
+                    PCs.Add(domainComputerEntry.Name.Substring(3));
                     domainComputerEntry.Dispose();
-                    count++;
                 }
                 domainComputers.Dispose();
                 return PCs;
@@ -496,7 +494,7 @@ namespace CheReAd
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
             }
-            long total = GC.GetTotalMemory(true);
+            GC.GetTotalMemory(true);
         }
     }
 }

@@ -18,7 +18,6 @@ namespace CheReAd
     public partial class MainFrm : Form
     {
         ErrorRegister Err = new ErrorRegister();
-        GetDomainInfo netf  = new GetDomainInfo();
 
         private DataGridView results;
         private DataGridView xlsExport;
@@ -154,7 +153,7 @@ namespace CheReAd
                     ArrayList templates = new ArrayList();
                     foreach (TreeNode tmpl in treeTemplate.Nodes)
                     {
-                        templates.Add(tmpl.Text.ToString().ToLower());
+                        templates.Add(tmpl.Text.ToLower());
                     }
 
                     GetDomainInfo info = new GetDomainInfo();
@@ -192,8 +191,6 @@ namespace CheReAd
 
         public void FillTreeAll()
         {
-            ArrayList adm_tmpl = new ArrayList();
-            GetDomainInfo info = new GetDomainInfo();
             this.treeAll.Nodes.Clear();
             this.treeAll.Nodes.Add(lbldomain.Text);
             if (ci.Name == "ru-RU")
@@ -316,7 +313,7 @@ namespace CheReAd
                     ArrayList templates = new ArrayList();
                     foreach (TreeNode tmpl in treeTemplate.Nodes)
                     {
-                        templates.Add(tmpl.Text.ToString().ToLower());
+                        templates.Add(tmpl.Text.ToLower());
                     }
 
                     GetDomainInfo info = new GetDomainInfo();
@@ -475,7 +472,6 @@ namespace CheReAd
             if (Properties.Settings.Default.UserName != "" && wasChangePwd)
             {
 
-                GetDomainInfo info = new GetDomainInfo();
                 string IP1 = tbxStartIP.Text;
                 string IP2 = tbxEndIP.Text;
 
@@ -484,7 +480,7 @@ namespace CheReAd
                     long startIP = (uint)IPAddress.NetworkToHostOrder((Int32)IPAddress.Parse(IP1).Address);
                     long endIP = (uint)IPAddress.NetworkToHostOrder((Int32)IPAddress.Parse(IP2).Address);
 
-                    long sIP = (uint)IPAddress.NetworkToHostOrder((Int32)IPAddress.Parse(IP1).Address); ;
+                    long sIP = (uint)IPAddress.NetworkToHostOrder((Int32)IPAddress.Parse(IP1).Address);
 
                     if (startIP > endIP)
                     {
@@ -497,7 +493,7 @@ namespace CheReAd
                     while (startIP <= endIP && sIP <= endIP)
                     {
 
-                        string ipadd = (IPAddress.Parse(sIP.ToString()).ToString());
+                        string ipadd = IPAddress.Parse(sIP.ToString()).ToString();
                         pcs.Add(ipadd);
                         sIP++;
                     }
@@ -1008,12 +1004,11 @@ namespace CheReAd
             pcs.Clear();
             if (Properties.Settings.Default.UserName != "" && wasChangePwd)
             {
-                GetDomainInfo info = new GetDomainInfo();
                 if (lboxPC.Items.Count > 0)
                 {
                     foreach (string item in lboxPC.Items)
                     {
-                        pcs.Add(item.ToString());
+                        pcs.Add(item);
                     }
                 }
                 FillTreeAll();

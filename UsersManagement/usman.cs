@@ -88,7 +88,7 @@ namespace UsersManagement {
                                 DirectoryEntry newGroup = CompLocalMachineEntry.Children.Find(groupIdentity, "group");
                                 DirectoryEntry newUser = CompLocalMachineEntry.Children.Find(userIdentity, "user");
 
-                                newGroup.Invoke("Add", new object[] { newUser.Path.ToString() });
+                                newGroup.Invoke("Add", new object[] { newUser.Path });
                                 newGroup.CommitChanges();
                                 operationStatus = _operationSuccess;
 
@@ -158,7 +158,7 @@ namespace UsersManagement {
                         DirectoryEntry group = CompLocalMachineEntry.Children.Find(groupIdentity, "group");
                         DirectoryEntry user = CompLocalMachineEntry.Children.Find(userIdentity, "user");
 
-                        group.Invoke("Add", new object[] { user.Path.ToString() });
+                        group.Invoke("Add", new object[] { user.Path });
                         group.CommitChanges();
                         operationStatus = _operationSuccess;
 
@@ -514,8 +514,7 @@ namespace UsersManagement {
                     }
 
                     if (!accountActive) {
-                        int disableUser = ADS_USER_FLAG_ACCOUNT_DISABLE;
-                        flags = flags | disableUser;
+                        flags = flags | ADS_USER_FLAG_ACCOUNT_DISABLE;
                     }
 
                     try {
@@ -617,7 +616,7 @@ namespace UsersManagement {
 
                         DirectoryEntry computer = new DirectoryEntry("WinNT://" + PCname + ",Computer");
                         DirectoryEntry localGroup = computer.Children.Find(groupIdentity, "group");
-                        localGroup.Invoke("Add", new object[] { newMember.Path.ToString() });
+                        localGroup.Invoke("Add", new object[] { newMember.Path });
                         localGroup.CommitChanges();
 
                         operationStatus = _operationSuccess;
@@ -651,7 +650,7 @@ namespace UsersManagement {
                             DirectoryEntry user = CompLocalEntry.Children.Find(userIdentity, "user");
 
                             try {
-                                localAdminGroup.Invoke("Remove", new object[] { user.Path.ToString() });
+                                localAdminGroup.Invoke("Remove", new object[] { user.Path });
                                 localAdminGroup.CommitChanges();
 
                                 user.Dispose();
