@@ -130,7 +130,7 @@ namespace CheReAd
                 foreach (DataRow row in rows)
                 {
                     ArrayList admins = new ArrayList();
-                    string adm_list = row[5].ToString().Replace(", ", ",");
+                    string adm_list = row["Admins"].ToString().Replace(", ", ",");
                     string tmp = "";
                     if (adm_list != null && adm_list.Length > 0)
                     {
@@ -284,13 +284,13 @@ namespace CheReAd
                 DataRow[] rows = pCData.Tables[0].Select("PCName='" + node_name.Replace("'", "''") + "'", "PCName asc");
                 foreach (DataRow row in rows)
                 {
-                    this.treeDetails.Nodes[0].Nodes.Add(row[1].ToString());
-                    this.treeDetails.Nodes[1].Nodes.Add(row[4].ToString());
+                    this.treeDetails.Nodes[0].Nodes.Add(row["PCName"].ToString());
+                    this.treeDetails.Nodes[1].Nodes.Add(row["Descr"].ToString());
 
-                    treeDetails.Nodes[0].Nodes[0].Text += " (" + row[3].ToString() + ")";
+                    treeDetails.Nodes[0].Nodes[0].Text += " (" + row["IP"].ToString() + ")";
 
                     ArrayList admins = new ArrayList();
-                    string adm_list = row[5].ToString().Replace(", ", ",");
+                    string adm_list = row["Admins"].ToString().Replace(", ", ",");
                     string tmp = "";
                     if (adm_list != null && adm_list.Length > 0)
                     {
@@ -431,7 +431,7 @@ namespace CheReAd
                 ColorizeNodeItems();
                 if (pCData.Tables["ScanResults"].Rows.Count > 0)
                 {
-                    this.TabControlMain.SelectedTab = TabControlMain.TabPages[1];
+                    this.TabControlMain.SelectedTab = tabDomainSearch;
                 }
                 else
                 {
@@ -558,7 +558,7 @@ namespace CheReAd
 
                 if (pCData.Tables["ScanResults"].Rows.Count > 0)
                 {
-                    this.TabControlMain.SelectedTab = TabControlMain.TabPages[1];
+                    this.TabControlMain.SelectedTab = tabDomainSearch;
                 }
                 else
                 {
@@ -1033,7 +1033,7 @@ namespace CheReAd
                 ColorizeNodeItems();
                 if (pCData.Tables["ScanResults"].Rows.Count > 0)
                 {
-                    this.TabControlMain.SelectedTab = TabControlMain.TabPages[1];
+                    this.TabControlMain.SelectedTab = tabDomainSearch;
                 }
                 else
                 {
