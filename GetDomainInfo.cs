@@ -21,7 +21,7 @@ namespace CheReAd
         // переменная для хранения объекта выборки данных
         private ManagementObjectSearcher searcher = new ManagementObjectSearcher();
         // переменные для хранения результатов
-        string lst;
+        string description;
         string ret;
         // объект для записи ошибок
         ErrorRegister Err = new ErrorRegister();
@@ -136,16 +136,16 @@ namespace CheReAd
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, query);
                 foreach (ManagementObject result in searcher.Get())
                 {
-                    lst = result["Description"].ToString();
-                    if (lst == "")
+                    description = result["Description"].ToString();
+                    if (description == "")
                     {
                         if (ci.Name == "ru-RU")
                         {
-                            lst = "Нет описания. ";
+                            description = "Нет описания. ";
                         }
                         else
                         {
-                            lst = "No description. ";
+                            description = "No description. ";
                         }
                     }
                 }
@@ -161,7 +161,7 @@ namespace CheReAd
                     return "No description. " + ex.Message;
                 }
             }
-            return lst;
+            return description;
         }
 
         // проверка доступности ПК. Метод "Пинг"

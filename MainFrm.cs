@@ -760,9 +760,9 @@ namespace CheReAd
                     if (MessageBox.Show(Properties.Resources.SubmitEnableAccount + " '"
                         + selected_user + "'", "Enabling account", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
-                        string res_disabling = UsersManagement.usman.EnableDisableUser(selected_user, true, selected_pc);
+                        string res_enabling = UsersManagement.usman.EnableDisableUser(selected_user, true, selected_pc);
 
-                        if (res_disabling == "success")
+                        if (res_enabling == "success")
                         {
                             if (ci.Name != "ru-RU")
                             {
@@ -777,11 +777,11 @@ namespace CheReAd
                         {
                             if (ci.Name != "ru-RU")
                             {
-                                MessageBox.Show(Properties.Resources.ErrorEnableAccount + ". \n\n" + res_disabling, "Enabling account", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(Properties.Resources.ErrorEnableAccount + ". \n\n" + res_enabling, "Enabling account", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             else
                             {
-                                MessageBox.Show("Произошла ошибка при включении учетной записи. \n\n" + res_disabling, "Активирование учетной записи", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show("Произошла ошибка при включении учетной записи. \n\n" + res_enabling, "Активирование учетной записи", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             
                         }
