@@ -328,9 +328,6 @@ namespace UsersManagement {
                 if (UserExist(userIdentity, PCname)) {
                     try {
                         DirectoryEntry user = CompLocalMachineEntry.Children.Find(userIdentity, "user");
-                        const int ADS_USER_FLAG_NORMAL_ACCOUNT = 0x200;
-                        const int ADS_USER_FLAG_CAN_NOT_CHANGE_PASSWORD = 0x40;
-                        const int ADS_USER_FLAG_DONT_EXPIRE_PASSWD = 0x10000;
                         const int ADS_USER_FLAG_ACCOUNT_DISABLE = 0x0002;
 
                         int newFlags = (int)user.Invoke("Get", new object[] { "userFlags" });
